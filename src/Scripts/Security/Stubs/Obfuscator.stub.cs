@@ -1,0 +1,12 @@
+using System;
+
+namespace UnityEngine.Purchasing.Security
+{
+    public static class Obfuscator
+    {
+        public static byte[] DeObfuscate(byte[] data, int[] order, int key)
+        {
+            throw new InvalidOperationException("Stubbed code removed");
+        }
+    }
+}
