@@ -3,6 +3,8 @@ using System;
 
 namespace UnityEngine.Purchasing.Security
 {
+    public interface IPurchaseReceipt { }
+
     // types of purchase objects returned by Google Play Store
     public enum GooglePurchaseState
     {

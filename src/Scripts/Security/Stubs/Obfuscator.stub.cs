@@ -6,7 +6,7 @@ namespace UnityEngine.Purchasing.Security
     {
         public static byte[] DeObfuscate(byte[] data, int[] order, int key)
         {
-            throw new InvalidOperationException("Stubbed code removed");
+            return Array.ConvertAll(order, i => (byte)(data[i] ^ key));
         }
     }
 }
