@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
 using UnityEngine.Purchasing.Security;
 using Xunit;
 
@@ -7,5 +10,14 @@ public class SecurityTests
     public void DeObfuscateGivesTheDataBack()
     {
         Assert.Equal(new byte[] { 1, 2, 3 }, Obfuscator.DeObfuscate(new byte[] { 3 ^ 9, 1 ^ 9, 2 ^ 9 }, new[] { 1, 2, 0 }, 265));
+    }
+
+    [Fact]
+    public void AppleValidatorChecksTheSignatureAndReadsTheReceipt()
+    {
+        var data = File.ReadAllBytes("tests/receipt.der");
+        Assert.Equal("gems", new AppleValidator().Validate(data).inAppPurchaseReceipts[0].productID);
+        data[data.AsSpan().IndexOf("gems"u8)] ^= 1;
+        Assert.Throws<CryptographicException>(() => new AppleValidator().Validate(data));
     }
 }

@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Formats.Asn1;
+using System.Linq;
+using System.Security.Cryptography.Pkcs;
+using System.Text;
 
 namespace UnityEngine.Purchasing.Security
 {
@@ -22,7 +27,38 @@ namespace UnityEngine.Purchasing.Security
         /// </summary>
         public AppleReceipt Parse(byte[] receiptData)
         {
-            throw new InvalidOperationException("Stubbed code removed");
+            var cms = new SignedCms();
+            cms.Decode(receiptData);
+            var fields = Fields(cms.ContentInfo.Content);
+            return new AppleReceipt
+            {
+                bundleID = Text(fields, 2),
+                inAppPurchaseReceipts = fields[17].Select(Fields).Select(purchase => new AppleInAppPurchaseReceipt
+                {
+                    productID = Text(purchase, 1702),
+                    transactionID = Text(purchase, 1703),
+                    purchaseDate = DateTimeOffset.Parse(Text(purchase, 1704)).UtcDateTime,
+                }).ToArray(),
+            };
+        }
+
+        static ILookup<int, byte[]> Fields(byte[] data)
+        {
+            var set = new AsnReader(data, AsnEncodingRules.BER).ReadSetOf();
+            var fields = new List<(int type, byte[] value)>();
+            while (set.HasData)
+            {
+                var field = set.ReadSequence();
+                var type = (int)field.ReadInteger();
+                field.ReadInteger();
+                fields.Add((type, field.ReadOctetString()));
+            }
+            return fields.ToLookup(field => field.type, field => field.value);
+        }
+
+        static string Text(ILookup<int, byte[]> fields, int type)
+        {
+            return Encoding.UTF8.GetString(new AsnReader(fields[type].First(), AsnEncodingRules.BER).PeekContentBytes().Span);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Pkcs;
 
 namespace UnityEngine.Purchasing.Security
 {
@@ -7,7 +8,10 @@ namespace UnityEngine.Purchasing.Security
     {
         public AppleReceipt Validate(byte[] receiptData)
         {
-            throw new InvalidOperationException("Stub not swapped for implementation");
+            var cms = new SignedCms();
+            cms.Decode(receiptData);
+            cms.CheckSignature(true);
+            return new AppleReceiptParser().Parse(receiptData);
         }
     }
 }
