@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Formats.Asn1;
 using System.Linq;
 using System.Security.Cryptography.Pkcs;
-using System.Text;
 
 namespace UnityEngine.Purchasing.Security
 {
@@ -32,33 +31,29 @@ namespace UnityEngine.Purchasing.Security
             var fields = Fields(cms.ContentInfo.Content);
             return new AppleReceipt
             {
-                bundleID = Text(fields, 2),
+                bundleID = Text(fields[2]),
                 inAppPurchaseReceipts = fields[17].Select(Fields).Select(purchase => new AppleInAppPurchaseReceipt
                 {
-                    productID = Text(purchase, 1702),
-                    transactionID = Text(purchase, 1703),
-                    purchaseDate = DateTimeOffset.Parse(Text(purchase, 1704)).UtcDateTime,
-                }).ToArray(),
+                    productID = Text(purchase[1702]),
+                    transactionID = Text(purchase[1703]),
+                    purchaseDate = DateTimeOffset.Parse(Text(purchase[1704])).UtcDateTime
+                }).ToArray()
             };
         }
 
         static ILookup<int, byte[]> Fields(byte[] data)
         {
             var set = new AsnReader(data, AsnEncodingRules.BER).ReadSetOf();
-            var fields = new List<(int type, byte[] value)>();
+            var fields = new List<(int, System.Numerics.BigInteger, byte[])>();
             while (set.HasData)
             {
                 var field = set.ReadSequence();
-                var type = (int)field.ReadInteger();
-                field.ReadInteger();
-                fields.Add((type, field.ReadOctetString()));
+                fields.Add(((int)field.ReadInteger(), field.ReadInteger(), field.ReadOctetString()));
             }
-            return fields.ToLookup(field => field.type, field => field.value);
+            return fields.ToLookup(field => field.Item1, field => field.Item3);
         }
 
-        static string Text(ILookup<int, byte[]> fields, int type)
-        {
-            return Encoding.UTF8.GetString(new AsnReader(fields[type].First(), AsnEncodingRules.BER).PeekContentBytes().Span);
-        }
+        static string Text(IEnumerable<byte[]> values) =>
+            System.Text.Encoding.UTF8.GetString(new AsnReader(values.First(), AsnEncodingRules.BER).PeekContentBytes().Span);
     }
 }
