@@ -20,4 +20,13 @@ public class SecurityTests
         data[data.AsSpan().IndexOf("gems"u8)] ^= 1;
         Assert.Throws<CryptographicException>(() => new AppleValidator().Validate(data));
     }
+
+    [Fact]
+    public void CrossPlatformValidatorChecksGooglePlayReceipts()
+    {
+        var validator = new CrossPlatformValidator { googlePublicKey = File.ReadAllBytes("tests/google.der") };
+        var receipt = File.ReadAllText("tests/google.json");
+        Assert.Equal("gems", ((GooglePlayReceipt)validator.Validate(receipt)[0]).productID);
+        Assert.Throws<CryptographicException>(() => validator.Validate(receipt.Replace("gems", "gold")));
+    }
 }

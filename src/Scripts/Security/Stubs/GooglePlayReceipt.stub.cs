@@ -19,34 +19,34 @@ namespace UnityEngine.Purchasing.Security
     {
         public string productID
         {
-            get { throw new InvalidOperationException("Stubbed code removed"); }
+            get; set;
         }
 
         public string transactionID
         {
-            get { throw new InvalidOperationException("Stubbed code removed"); }
+            get; set;
         }
 
         public string orderID
         {
-            get { throw new InvalidOperationException("Stubbed code removed"); }
+            get; set;
         }
 
         public string packageName
         {
-            get { throw new InvalidOperationException("Stubbed code removed"); }
+            get; set;
         }
         public string purchaseToken
         {
-            get { throw new InvalidOperationException("Stubbed code removed"); }
+            get; set;
         }
         public System.DateTime purchaseDate
         {
-            get { throw new InvalidOperationException("Stubbed code removed"); }
+            get; set;
         }
         public GooglePurchaseState purchaseState
         {
-            get { throw new InvalidOperationException("Stubbed code removed"); }
+            get; set;
         }
     }
 }
