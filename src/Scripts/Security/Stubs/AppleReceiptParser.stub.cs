@@ -44,13 +44,13 @@ namespace UnityEngine.Purchasing.Security
         static ILookup<int, byte[]> Fields(byte[] data)
         {
             var set = new AsnReader(data, AsnEncodingRules.BER).ReadSetOf();
-            var fields = new List<(int, System.Numerics.BigInteger, byte[])>();
+            var fields = new List<(int type, System.Numerics.BigInteger version, byte[] value)>();
             while (set.HasData)
             {
                 var field = set.ReadSequence();
                 fields.Add(((int)field.ReadInteger(), field.ReadInteger(), field.ReadOctetString()));
             }
-            return fields.ToLookup(field => field.Item1, field => field.Item3);
+            return fields.ToLookup(field => field.type, field => field.value);
         }
 
         static string Text(IEnumerable<byte[]> values) =>
